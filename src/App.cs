@@ -1,0 +1,6 @@
+using System.Windows;
+
+namespace TorlaVel {
+    public partial class App : Application {
+    }
+}
