@@ -18,7 +18,7 @@ namespace TorlaVel {
             Native.ProcessInformation procInfo = new Native.ProcessInformation();
             string filePath = string.Format("{0}\\Client64\\WildStar64.exe", Directory.GetCurrentDirectory());
             if (archBox.SelectedIndex == 0) {
-                filePath = string.Format("{0}\\Client\\WildStar64.exe", Directory.GetCurrentDirectory());
+                filePath = string.Format("{0}\\Client\\WildStar32.exe", Directory.GetCurrentDirectory());
 
             }
 
@@ -50,6 +50,8 @@ namespace TorlaVel {
             Native.CreateProcess(filePath, string.Format("/auth {0} /lang {1} /authnc {2} /authServer {2} " +
                 "/patcher {3} /SettingsKey WildStar /realmDataCenterId 6 /RealmDataCenter 6",
                 server, language, server, server), IntPtr.Zero, IntPtr.Zero, false, 0, IntPtr.Zero, null, ref startupInfo, out procInfo);
+            Native.CloseHandle(procInfo.hThread);
+            Native.CloseHandle(procInfo.hProcess);
         }
     }
 }
